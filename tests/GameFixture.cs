@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
@@ -7,23 +8,38 @@ using Xunit;
 namespace DarkForest.Tests
 {
     /// <summary>
-    /// One MonoGame Game for the whole run, for a real GraphicsDevice; every test class shares
-    /// it through one collection, so none runs in parallel with another.
+    /// One Game1 for the whole run, started frame by frame through its loading screen, with its
+    /// save slots in a folder of its own; every test class shares it through one collection, so
+    /// none runs in parallel with another.
     /// </summary>
     public class GameFixture : IDisposable
     {
-        public Game Game { get; } = new Game();
+        public Game1 Game { get; }
         public GraphicsDeviceManager Graphics { get; }
+        public string DataFolder { get; } = Directory.CreateTempSubdirectory().FullName;
+
+        public int FirstMenu { get; }//menu shown after the first frame
+        public int LoadingFrames { get; }//frames until the menu changed
+        public int MenuAfterLoading { get; }
 
         public GameFixture()
         {
-            Graphics = new GraphicsDeviceManager(Game);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
+            Game = new Game1();
+            Graphics = (GraphicsDeviceManager)Game.Services.GetService(typeof(IGraphicsDeviceManager));
             Game.RunOneFrame();
+            FirstMenu = Game.menu;
+            while (Game.menu == 22 && LoadingFrames < 100)
+            {
+                Game.RunOneFrame();
+                LoadingFrames++;
+            }
+            MenuAfterLoading = Game.menu;
         }
 
         public Texture2D Texture(int width, int height)
         {
-            return new Texture2D(Graphics.GraphicsDevice, width, height);
+            return new Texture2D(Game.GraphicsDevice, width, height);
         }
 
         /// <summary>
@@ -37,6 +53,7 @@ namespace DarkForest.Tests
         public void Dispose()
         {
             Game.Dispose();
+            Directory.Delete(DataFolder, true);
         }
     }
 
