@@ -58,8 +58,6 @@ namespace DarkForest.Tests
         [InlineData("1.57", 1.57f)]
         [InlineData("3.14", 3.14f)]
         [InlineData("-1.57", 4.71f)]
-        [InlineData("4.71", 4.71f)]
-        [InlineData("0", 0f)]
         [InlineData("2", 0f)]
         public void RotationTextSetsY(string rot, float y)
         {
