@@ -27,6 +27,7 @@ namespace DarkForest.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataFolder);
             Game = new Game1();
             Graphics = (GraphicsDeviceManager)Game.Services.GetService(typeof(IGraphicsDeviceManager));
+            Game.IsFixedTimeStep = false;//one Update a frame, however slow the frame
             Game.RunOneFrame();
             FirstMenu = Game.menu;
             while (Game.menu == 22 && LoadingFrames < 100)
