@@ -415,6 +415,16 @@ namespace DarkForest
             {
                 eatingMusicInstance.Dispose();
             }
+
+            if (menuButtonClickMusicInstance != null)
+            {
+                menuButtonClickMusicInstance.Dispose();
+            }
+
+            if (gameButtonClickMusicInstance != null)
+            {
+                gameButtonClickMusicInstance.Dispose();
+            }
         }
 
         /// <summary>
@@ -487,7 +497,7 @@ namespace DarkForest
         public void AddSpellSoundSound(int spellCode)
         {
             // Skips instances already released by UnloadAudio, which allows late calls during
-            // teardown. The trap and spell paths check this, but projectiles do not.
+            // teardown. The trap and projectile paths check this too.
             if (spellAudioList[spellCode].IsDisposed)
                 return;
 
@@ -516,6 +526,9 @@ namespace DarkForest
             // 7.
             if (projectileCode == 10)
                 projectileCode = 2;
+
+            if (projectileAudioList[projectileCode].IsDisposed)
+                return;
 
             if(projectileAudioList[projectileCode].State == SoundState.Stopped)
                projectileAudioList[projectileCode].Play();

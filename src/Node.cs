@@ -296,11 +296,10 @@ namespace DarkForest
         {
             set 
             { 
-                // This write is always overwritten by the tileType = value assignment further
-                // down.
+                // 9088 and 9089 both become 9088.
                 if (value == 9088 || value == 9089) 
                 {
-                    tileType = 9088;
+                    value = 9088;
                 }
 
                 // Checks the previous type: replacing a 9074 tile clears the occupied flag.

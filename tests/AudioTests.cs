@@ -77,12 +77,13 @@ namespace DarkForest.Tests
         }
 
         [Fact]
-        public void SpellAndTrapCallsAfterUnloadDoNothing()
+        public void SpellTrapAndProjectileCallsAfterUnloadDoNothing()
         {
             Audio audio = LoadedAudio();
             audio.UnloadAudio();
             audio.AddSpellSoundSound(3);
             audio.AddTrapSoundSound(1);
+            audio.AddProjectileSoundSound(1);
         }
     }
 }
