@@ -58,7 +58,7 @@ namespace DarkForest
             fallCount = 0;
 
             // Seeded from the shared Randomiser so runs with the same seed stay repeatable.
-            rnd = new System.Random((int)Randomiser.Instance.GetSeed());
+            rnd = new System.Random(Randomiser.Instance.GetSeed());
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace DarkForest
         /// </summary>
         public void UpdateDrawLocation(Vector2 scaling, Vector2 overscan)
         {
-            drawLocation = new Rectangle((int)(position.X * scaling.X + overscan.X), (int)(position.Y * scaling.Y + overscan.Y), (int)Math.Ceiling((double)(sourceLocation.Width * scaling.X)), (int)Math.Ceiling((double)(sourceLocation.Height * scaling.Y)));
+            drawLocation = new Rectangle((int)(position.X * scaling.X + overscan.X), (int)(position.Y * scaling.Y + overscan.Y), (int)Math.Ceiling(sourceLocation.Width * scaling.X), (int)Math.Ceiling(sourceLocation.Height * scaling.Y));
         }
 
         /// <summary>

@@ -124,7 +124,7 @@ namespace DarkForest
             if (slot1 > -1)
             {
                 loadButtons[0].CheckClickLocation(cursorPos, true, false);
-                spriteBatch.Draw((Texture2D)loadButtons[0].IsSprite, loadButtons[0].GetDrawLocation(), loadButtons[0].GetSourceLocation(), Color.White);
+                spriteBatch.Draw(loadButtons[0].IsSprite, loadButtons[0].GetDrawLocation(), loadButtons[0].GetSourceLocation(), Color.White);
 
                 // The label sits 30 pixels right of and 20 pixels above the slot button.
                 fontPos.X = loadButtons[0].GetDrawLocation().X + 30;
@@ -159,13 +159,13 @@ namespace DarkForest
                 }
 
                 // Drawn at the slot button's position, not its own.
-                spriteBatch.Draw((Texture2D)loadButtons[3].IsSprite, loadButtons[0].GetDrawLocation(), loadButtons[3].GetSourceLocation(), Color.White);
+                spriteBatch.Draw(loadButtons[3].IsSprite, loadButtons[0].GetDrawLocation(), loadButtons[3].GetSourceLocation(), Color.White);
             }
 
             if (slot2 > -1)
             {
                 loadButtons[1].CheckClickLocation(cursorPos, true, false);
-                spriteBatch.Draw((Texture2D)loadButtons[1].IsSprite, loadButtons[1].GetDrawLocation(), loadButtons[1].GetSourceLocation(), Color.White);
+                spriteBatch.Draw(loadButtons[1].IsSprite, loadButtons[1].GetDrawLocation(), loadButtons[1].GetSourceLocation(), Color.White);
 
                 fontPos.X = loadButtons[1].GetDrawLocation().X + 30;
                 fontPos.Y = loadButtons[1].GetDrawLocation().Y - 20;
@@ -194,13 +194,13 @@ namespace DarkForest
                     loadButtons[3].SetActive(false);
                 }
 
-                spriteBatch.Draw((Texture2D)loadButtons[3].IsSprite, loadButtons[1].GetDrawLocation(), loadButtons[3].GetSourceLocation(), Color.White);
+                spriteBatch.Draw(loadButtons[3].IsSprite, loadButtons[1].GetDrawLocation(), loadButtons[3].GetSourceLocation(), Color.White);
             }
 
             if (slot3 > -1)
             {
                 loadButtons[2].CheckClickLocation(cursorPos, true, false);
-                spriteBatch.Draw((Texture2D)loadButtons[2].IsSprite, loadButtons[2].GetDrawLocation(), loadButtons[2].GetSourceLocation(), Color.White);
+                spriteBatch.Draw(loadButtons[2].IsSprite, loadButtons[2].GetDrawLocation(), loadButtons[2].GetSourceLocation(), Color.White);
 
                 fontPos.X = loadButtons[2].GetDrawLocation().X + 30;
                 fontPos.Y = loadButtons[2].GetDrawLocation().Y - 20;
@@ -229,7 +229,7 @@ namespace DarkForest
                     loadButtons[3].SetActive(false);
                 }
 
-                spriteBatch.Draw((Texture2D)loadButtons[3].IsSprite, loadButtons[2].GetDrawLocation(), loadButtons[3].GetSourceLocation(), Color.White);
+                spriteBatch.Draw(loadButtons[3].IsSprite, loadButtons[2].GetDrawLocation(), loadButtons[3].GetSourceLocation(), Color.White);
             }
 
         }
@@ -395,7 +395,7 @@ namespace DarkForest
 
             // Position is truncated and size rounded up. At 1.578 the X start becomes 157 (157.8)
             // and the width 316 (315.6).
-            progressbarDestinationRect = new Rectangle((int)(progressBarStartLocation.X * scalingOffset.X + overScanOffset.X), (int)(progressBarStartLocation.Y * scalingOffset.Y + overScanOffset.Y), (int)Math.Ceiling((double)(progressBarSize.X * scalingOffset.X)), (int)Math.Ceiling((double)(progressBarSize.Y * scalingOffset.Y)));
+            progressbarDestinationRect = new Rectangle((int)(progressBarStartLocation.X * scalingOffset.X + overScanOffset.X), (int)(progressBarStartLocation.Y * scalingOffset.Y + overScanOffset.Y), (int)Math.Ceiling(progressBarSize.X * scalingOffset.X), (int)Math.Ceiling(progressBarSize.Y * scalingOffset.Y));
             // The background always fills the whole screen from (0,0); overscan is not applied to
             // it.
             backgroundDestinationRect = new Rectangle((int)backgroundStartPosition.X, (int)backgroundStartPosition.Y, (int)backgroundEndPosition.X, (int)backgroundEndPosition.Y);
@@ -599,7 +599,7 @@ namespace DarkForest
                 for (int i = 0; i < skirmishMapButtons.Length; i++)
                 {
 
-                    spriteBatch.Draw((Texture2D)skirmishMapButtons[i].IsSprite, skirmishMapButtons[i].GetDrawLocation(), skirmishMapButtons[i].GetSourceLocation(), Color.White);
+                    spriteBatch.Draw(skirmishMapButtons[i].IsSprite, skirmishMapButtons[i].GetDrawLocation(), skirmishMapButtons[i].GetSourceLocation(), Color.White);
                 }
             }
             else if (menuCode == 0)
@@ -613,16 +613,16 @@ namespace DarkForest
                         if (menuButtons[i].GetButtonCode() == 17 && isTrial == false)
                         {
                             menuButtons[i].CheckClickLocation(cursorPos, true, false);
-                            spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                            spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                         }
                         else if (menuButtons[i].GetButtonCode() == -1 && isTrial != false)
                         {
-                            spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                            spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                         }
                         else if (menuButtons[i].GetButtonCode() != 17 && menuButtons[i].GetButtonCode() != -1)
                         {
                             menuButtons[i].CheckClickLocation(cursorPos, true, false);
-                            spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                            spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                         }
                     }
                 }
@@ -640,16 +640,16 @@ namespace DarkForest
                         if (menuButtons[i].GetButtonCode() == 19 && isTrial == false)
                         {
                             menuButtons[i].CheckClickLocation(cursorPos, true, false);
-                            spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                            spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                         }
                         else if (menuButtons[i].GetButtonCode() == -1 && isTrial != false)
                         {
-                            spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                            spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                         }
                         else if (menuButtons[i].GetButtonCode() != -1 && menuButtons[i].GetButtonCode() != 19)
                         {
                             menuButtons[i].CheckClickLocation(cursorPos, true, false);
-                            spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                            spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                         }
                     }
                 }
@@ -664,7 +664,7 @@ namespace DarkForest
                 if (menuButtons[i].GetMenuCode() == menuCode)
                 {
                     menuButtons[i].CheckClickLocation(cursorPos, true, false);
-                    spriteBatch.Draw((Texture2D)menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
+                    spriteBatch.Draw(menuButtons[i].IsSprite, menuButtons[i].GetDrawLocation(), menuButtons[i].GetSourceLocation(), Color.White);
                 }
             }
 

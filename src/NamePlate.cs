@@ -72,7 +72,7 @@ namespace DarkForest
             {
                 // Zero or negative percent hides the bar entirely instead of showing the 2-pixel
                 // minimum.
-                percentDrawFaceSize.Height = (int)0;
+                percentDrawFaceSize.Height = 0;
             }
             
         }
