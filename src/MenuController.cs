@@ -102,11 +102,11 @@ namespace DarkForest
 
         }
 
-        public void SetTextureList(Texture2D[] t1)
+        public void SetTextureList(Texture2D[] textures)
         {
             // Stores the caller's array reference, so later changes by either side are seen by
             // both.
-            menuSprites = t1;
+            menuSprites = textures;
         }
 
 

@@ -34,7 +34,7 @@ namespace DarkForest
         int health, cash;
 
         CharacterData bedOwner;
-        Trap trapCode;
+        Trap trap;
 
         bool occupied, enemySelected, check;
 
@@ -61,7 +61,7 @@ namespace DarkForest
             check = false;
             enemySelected = false;
             occupied = false;
-            trapCode = null;
+            trap = null;
             cash = 0;
             IsCode = type;
             lastNode = null;
@@ -135,8 +135,8 @@ namespace DarkForest
 
         public Trap isTrapCode
         {
-            get { return trapCode; }
-            set { trapCode = value; }
+            get { return trap; }
+            set { trap = value; }
         }
 
         public CharacterData IsBedOwner
@@ -274,16 +274,16 @@ namespace DarkForest
 
         public int CreateTrapCode()
         {
-            if(trapCode == null)
+            if(trap == null)
             {
                 return -1;
             }
 
             // Returns -1 when there is no trap, 5 for model 5 or 6 traps that are not yet
             // pre-active, and 1 otherwise.
-            if(trapCode.GetModelID() == 5 || trapCode.GetModelID() == 6)
+            if(trap.GetModelID() == 5 || trap.GetModelID() == 6)
             {
-                if(trapCode.GetPreActive() == false)
+                if(trap.GetPreActive() == false)
                 {
                     return 5;
                 }
