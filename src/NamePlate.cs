@@ -111,7 +111,7 @@ namespace DarkForest
             {
                 // Each digit cell is 10 pixels wide, so level 1 starts at X 0 and level 9 at X 80;
                 // level 0 or above 10 would point outside the digit cells.
-                numberSource.X = (level - 1) * 10; 
+                numberSource.X = (level - 1) * numberSource.Width;
             }
         }
         public Texture2D GetExperianceImage()
